@@ -33,4 +33,177 @@ namespace WebRemoting.localhost {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.42")]
     public delegate void ServerSendHttpRequestCompletedEventHandler(object sender, ServerSendHttpRequestCompletedEventArgs e);
+    
+    /// <remarks/>
+    public class HttpCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal HttpCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        /// <remarks/>
+        public object Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return this.results[0];
+            }
+        }
+    }
+    
+    /// <remarks/>
+    public class ClientGetHttpRequestCompletedEventArgs : HttpCompletedEventArgs {
+        internal ClientGetHttpRequestCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { }
+    }
+    
+    /// <remarks/>
+    public class GetUserCardCompletedEventArgs : HttpCompletedEventArgs {
+        internal GetUserCardCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { }
+    }
+    
+    /// <remarks/>
+    public class SetUserCardCompletedEventArgs : HttpCompletedEventArgs {
+        internal SetUserCardCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { }
+    }
+    
+    /// <remarks/>
+    public class ConnectUserCompletedEventArgs : HttpCompletedEventArgs {
+        internal ConnectUserCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { }
+    }
+    
+    /// <remarks/>
+    public class ClientConnectUserHTTPCompletedEventArgs : HttpCompletedEventArgs {
+        internal ClientConnectUserHTTPCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { }
+    }
+    
+    /// <remarks/>
+    public class ClientGetSomethingToDoCompletedEventArgs : HttpCompletedEventArgs {
+        internal ClientGetSomethingToDoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { }
+    }
+    
+    /// <remarks/>
+    public class ServerSendHttpRequestCompletedEventArgs : HttpCompletedEventArgs {
+        internal ServerSendHttpRequestCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { }
+    }
+    
+    /// <remarks/>
+    public class getSomethingRmt {
+        public string txt;
+        public string res;
+    }
+    
+    /// <remarks/>
+    public class getUserDataRmt {
+        public string path;
+        public string dbName;
+        public string sql;
+        public int pageId;
+        public int pageSize;
+        public int userId;
+        public bool refresh;
+        public int pageCount;
+        public int totalFound;
+        public string errMsg;
+        public System.Data.DataSet res;
+    }
+    
+    /// <remarks/>
+    public class getUserCardDataRmt {
+        public string path;
+        public string dbName;
+        public string sql;
+        public int userId;
+        public string errMsg;
+        public System.Data.DataSet res;
+    }
+    
+    /// <remarks/>
+    public class saveUserCardDataRmt {
+        public string path;
+        public string dbName;
+        public string tableName;
+        public string whr;
+        public object[] fldObj;
+        public int userId;
+        public string errMsg;
+        public bool res;
+    }
+    
+    /// <remarks/>
+    public class saveUserNewCardDataRmt {
+        public string path;
+        public string dbName;
+        public string tableName;
+        public string whr;
+        public object[] fldObj;
+        public string serialField;
+        public int userId;
+        public string serial;
+        public string errMsg;
+        public bool res;
+    }
+    
+    /// <remarks/>
+    public class ExecuteCommandRmt {
+        public string path;
+        public string dbName;
+        public string cmdText;
+        public string errMsg;
+        public bool res;
+    }
+    
+    /// <remarks/>
+    public class NextCardRmt {
+        public string path;
+        public string dbName;
+        public string tableName;
+        public string serialFldName;
+        public int userId;
+        public int pageId;
+        public int serial;
+        public string errMsg;
+        public System.Data.DataSet res;
+    }
+    
+    /// <remarks/>
+    public class PrevCardRmt {
+        public string path;
+        public string dbName;
+        public string tableName;
+        public string serialFldName;
+        public int userId;
+        public int pageId;
+        public int serial;
+        public string errMsg;
+        public System.Data.DataSet res;
+    }
+    
+    /// <remarks/>
+    public class getChankDataRmt {
+        public string path;
+        public string dbName;
+        public string sql;
+        public int userId;
+        public string errMsg;
+        public System.Data.DataSet res;
+    }
+    
+    /// <remarks/>
+    public class getFileFromClientRmt {
+        public bool isPic;
+        public string fileName;
+        public int userId;
+        public string errMsg;
+        public byte[] fileRead;
+    }
+    
+    /// <remarks/>
+    public class sendFileToClientRmt {
+        public string fileName;
+        public byte[] fileSend;
+        public int userId;
+        public string errMsg;
+    }
 }

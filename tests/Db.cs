@@ -1,0 +1,33 @@
+using System;
+using System.IO;
+using Mono.Data.Sqlite;
+
+// Makes an office folder with an SQLite database (as the OleDb stand-in keeps each .mdb) and key.txt.
+static class Db
+{
+    public static string Folder()
+    {
+        string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(folder);
+        File.WriteAllText(Path.Combine(folder, "key.txt"), "123456\n");
+        return folder;
+    }
+
+    public static void Run(string file, string sql)
+    {
+        using (SqliteConnection cn = new SqliteConnection("Data Source=" + file + ";Version=3"))
+        {
+            cn.Open();
+            using (SqliteCommand cmd = new SqliteCommand(sql, cn)) cmd.ExecuteNonQuery();
+        }
+    }
+
+    public static object Scalar(string file, string sql)
+    {
+        using (SqliteConnection cn = new SqliteConnection("Data Source=" + file + ";Version=3"))
+        {
+            cn.Open();
+            using (SqliteCommand cmd = new SqliteCommand(sql, cn)) return cmd.ExecuteScalar();
+        }
+    }
+}
