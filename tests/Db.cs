@@ -13,6 +13,12 @@ static class Db
         return folder;
     }
 
+    // A path in the repository, from the tests' output folder
+    public static string Repo(string path)
+    {
+        return Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../..", path));
+    }
+
     public static void Run(string file, string sql)
     {
         using (SqliteConnection cn = new SqliteConnection("Data Source=" + file + ";Version=3"))

@@ -12,7 +12,7 @@ public class ProtectTests
     public ProtectTests()
     {
         db = Path.Combine(folder, "protect.mdb");
-        Db.Run(db, File.ReadAllText("../../../../004_clsNortaliaProtect/protect.sql"));
+        Db.Run(db, File.ReadAllText(Db.Repo("004_clsNortaliaProtect/protect.sql")));
     }
 
     clsProtect Open()
