@@ -131,7 +131,7 @@ namespace homelessLocal
                   int fileNum3;
                   int fileNum4;
 
-                  string path = System.Windows.Forms.Application.ExecutablePath.ToLower( ).Replace (   "\\homelesslocal.exe" , "" );
+                  string path = System.Windows.Forms.Application.StartupPath;
                
 
                   if (image1 != "")
