@@ -35,19 +35,13 @@ namespace System.Data.OleDb
             sqlite = new SqliteConnection("Data Source=" + file + ";Version=3");
             sqlite.Open();
         }
-
-        public void Close()
-        {
-            if (sqlite != null) sqlite.Close();
-        }
     }
 
     public class OleDbParameter
     {
-        public OleDbParameter(string name, OleDbType type) { ParameterName = name; OleDbType = type; }
+        public OleDbParameter(string name, OleDbType type) { ParameterName = name; }
 
         public string ParameterName { get; set; }
-        public OleDbType OleDbType { get; set; }
         public object Value { get; set; }
     }
 

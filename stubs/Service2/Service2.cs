@@ -9,8 +9,6 @@ namespace WebRemoting.localhost
     {
         private static ClsRemote office = new ClsRemote();
 
-        public string Url;
-
         public object ServerSendHttpRequest(string serial, object request)
         {
             if (request is getSomethingRmt)

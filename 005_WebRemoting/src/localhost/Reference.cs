@@ -35,57 +35,38 @@ namespace WebRemoting.localhost {
     public delegate void ServerSendHttpRequestCompletedEventHandler(object sender, ServerSendHttpRequestCompletedEventArgs e);
     
     /// <remarks/>
-    public class HttpCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal HttpCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        /// <remarks/>
-        public object Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return this.results[0];
-            }
-        }
+    public class ClientGetHttpRequestCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        internal ClientGetHttpRequestCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
     }
     
     /// <remarks/>
-    public class ClientGetHttpRequestCompletedEventArgs : HttpCompletedEventArgs {
-        internal ClientGetHttpRequestCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { }
+    public class GetUserCardCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        internal GetUserCardCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
     }
     
     /// <remarks/>
-    public class GetUserCardCompletedEventArgs : HttpCompletedEventArgs {
-        internal GetUserCardCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { }
+    public class SetUserCardCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        internal SetUserCardCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
     }
     
     /// <remarks/>
-    public class SetUserCardCompletedEventArgs : HttpCompletedEventArgs {
-        internal SetUserCardCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { }
+    public class ConnectUserCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        internal ConnectUserCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
     }
     
     /// <remarks/>
-    public class ConnectUserCompletedEventArgs : HttpCompletedEventArgs {
-        internal ConnectUserCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { }
+    public class ClientConnectUserHTTPCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        internal ClientConnectUserHTTPCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
     }
     
     /// <remarks/>
-    public class ClientConnectUserHTTPCompletedEventArgs : HttpCompletedEventArgs {
-        internal ClientConnectUserHTTPCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { }
+    public class ClientGetSomethingToDoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        internal ClientGetSomethingToDoCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
     }
     
     /// <remarks/>
-    public class ClientGetSomethingToDoCompletedEventArgs : HttpCompletedEventArgs {
-        internal ClientGetSomethingToDoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { }
-    }
-    
-    /// <remarks/>
-    public class ServerSendHttpRequestCompletedEventArgs : HttpCompletedEventArgs {
-        internal ServerSendHttpRequestCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { }
+    public class ServerSendHttpRequestCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        internal ServerSendHttpRequestCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
     }
     
     /// <remarks/>
