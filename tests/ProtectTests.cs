@@ -51,7 +51,10 @@ public class ProtectTests
         Assert.Equal(new GetVol().GetVolumeSerial("C"), Encryption.Decrypt((string)Db.Scalar(db, "select fld3 from t1")));
 
         Assert.True(protect.OfficeDone("12"));
-        Assert.NotNull(Db.Scalar(db, "select fld6 from t1"));
+        object module = Db.Scalar(db, "select fld6 from t1");
+        Assert.NotNull(module);
+        protect.officeRegModule("34", "2143657");
+        Assert.NotEqual(module, Db.Scalar(db, "select fld6 from t1"));
         clsProtect again = Open();
         Assert.Equal(officeStatus.notRegisterOnServer, again.officeRegStatus);
         Assert.Equal("035551234", again.officePhone);
@@ -95,6 +98,7 @@ public class ProtectTests
         Assert.Equal(officeStatus.UserTryingToPlay, protect.officeRegStatus);
         Assert.False(protect.signDataCheck());
         Assert.Equal(officeStatus.FailedInRegisterOnClient, protect.OfficeRegCard("035551234", "1234567", out officeName));
+        Assert.True(protect.dataIsNotSignedDigital);
     }
 
     [Fact]

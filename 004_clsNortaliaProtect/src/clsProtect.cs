@@ -386,7 +386,7 @@ namespace clsNortaliaProtect
         }
         else
         {
-          dataIsNotSignedDigital = false;
+          dataIsNotSignedDigital = true;
           pass = false;
         }
         //if all done refill the office datatable
@@ -533,7 +533,7 @@ namespace clsNortaliaProtect
       }
       else
       {
-        dataIsNotSignedDigital = false;
+        dataIsNotSignedDigital = true;
         return false;
       }
       
@@ -557,7 +557,7 @@ namespace clsNortaliaProtect
       }
       else
       {
-        dataIsNotSignedDigital = false;
+        dataIsNotSignedDigital = true;
         return false;
       }
     }
@@ -675,7 +675,7 @@ namespace clsNortaliaProtect
       }
       else
       {
-        dataIsNotSignedDigital = false;
+        dataIsNotSignedDigital = true;
         return false;
       }
     }
