@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Runtime.InteropServices;
+using System.Text;
 using Mono.Data.Sqlite;
 
 // Makes an office folder with an SQLite database (as the OleDb stand-in keeps each .mdb) and key.txt.
@@ -35,5 +37,21 @@ static class Db
             cn.Open();
             using (SqliteCommand cmd = new SqliteCommand(sql, cn)) return cmd.ExecuteScalar();
         }
+    }
+
+    [DllImport("libc")]
+    static extern int readlink(string path, byte[] buffer, int size);
+
+    // How many of this process's open files are the given file
+    public static int OpenHandles(string file)
+    {
+        int count = 0;
+        byte[] buffer = new byte[4096];
+        foreach (string fd in Directory.GetFiles("/proc/self/fd"))
+        {
+            int length = readlink(fd, buffer, buffer.Length);
+            if (length > 0 && Encoding.UTF8.GetString(buffer, 0, length) == file) count++;
+        }
+        return count;
     }
 }

@@ -63,6 +63,15 @@ public class HomelessLocalTests
     }
 
     [Fact]
+    public void UpdateThatFailsReportsItsErrorAndLeavesTheAd()
+    {
+        Run(Job("501", "add", "<city>Haifa</city>"));
+        Run(Job("502", "update", "<publishId>1</publishId><city>Akko</city><image1>file://" + folder + "/missing.png</image1>"));
+        Assert.Equal("Haifa", Read("homely.xml").Rows[0]["city"]);
+        Assert.False(string.IsNullOrEmpty(Read("homelessProxey.xml").Select("pirsumId='502'")[0]["result"] as string));
+    }
+
+    [Fact]
     public void RemoveDeletesTheAd()
     {
         Run(Job("501", "add", "<city>Haifa</city>"));

@@ -23,8 +23,9 @@ public class WebRemotingTests
     public WebRemotingTests()
     {
         ClsRemote.ForwardIp = "";
+        ClsRemote.FileFolder = folder;
         Db.Run(Path.Combine(folder, "office.mdb"),
-            "create table clients (serial INTEGER PRIMARY KEY, name TEXT, rooms INT, price DOUBLE);" +
+            "create table clients (serial INTEGER PRIMARY KEY, name TEXT, rooms INT, price DOUBLE, cost CURRENCY);" +
             "insert into clients(name, rooms, price) values ('a', 1, 10), ('b', 2, 20), ('c', 3, 30), ('d', 4, 40), ('e', 5, 50);");
     }
 
@@ -44,6 +45,13 @@ public class WebRemotingTests
         call["name"] = "bb";
         Assert.True(call.SaveCard("clients", " where serial=2", 1, out errMsg), errMsg);
         Assert.Equal("bb", Db.Scalar(Path.Combine(folder, "office.mdb"), "select name from clients where serial=2"));
+
+        // a card opened anew saves only its own fields, and no call leaves the database open
+        call.OpenCard("select * from clients where serial=3", 1, out errMsg);
+        call["rooms"] = 33;
+        Assert.True(call.SaveCard("clients", " where serial=3", 1, out errMsg), errMsg);
+        Assert.Equal("c", Db.Scalar(Path.Combine(folder, "office.mdb"), "select name from clients where serial=3"));
+        Assert.Equal(0, Db.OpenHandles(Path.Combine(folder, "office.mdb")));
     }
 
     [Fact]
@@ -114,8 +122,10 @@ public class WebRemotingTests
         flds["name"] = "z";
         flds["rooms"] = "";
         flds["price"] = "12.5";
+        flds["cost"] = "3.25";
         Assert.True(rmt.saveUserCardData(folder, "office.mdb", "clients", " where serial=1", flds, 13, out errMsg), errMsg);
         Assert.Equal("z", Db.Scalar(db, "select name from clients where serial=1"));
+        Assert.Equal(3.25m, Db.Scalar(db, "select cost from clients where serial=1"));
         Assert.Equal(System.DBNull.Value, Db.Scalar(db, "select rooms from clients where serial=1"));
         Assert.Equal(12.5, Db.Scalar(db, "select price from clients where serial=1"));
 
@@ -125,6 +135,7 @@ public class WebRemotingTests
         Assert.Equal("6", serial);
         DataSet chunk = rmt.getChankData(folder, "office.mdb", "select * from clients where rooms=7", 13, out errMsg);
         Assert.Equal("new", chunk.Tables[0].Rows[0]["name"]);
+        Assert.Equal(3.25m, chunk.Tables[0].Rows[0]["cost"]);
     }
 
     [Fact]
@@ -148,5 +159,13 @@ public class WebRemotingTests
         rmt.sendFileToClient(new byte[] { 1 }, copy, 14, out errMsg);
         Assert.NotEqual("", errMsg);
         Assert.Equal(data, File.ReadAllBytes(copy));
+
+        // files move only inside the folder the host names
+        string other = Db.Folder();
+        Assert.Null(rmt.getFileFromClient(false, Path.Combine(other, "key.txt"), 14, out errMsg));
+        Assert.NotEqual("", errMsg);
+        rmt.sendFileToClient(data, Path.Combine(other, "copy.jpg"), 14, out errMsg);
+        Assert.NotEqual("", errMsg);
+        Assert.False(File.Exists(Path.Combine(other, "copy.jpg")));
     }
 }

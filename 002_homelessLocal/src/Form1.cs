@@ -50,8 +50,8 @@ namespace homelessLocal
 
 		private void Form1_Load(object sender, System.EventArgs e)
 		{
-         string clientIp;
-         string result;
+         string clientIp = "";
+         string result = null;
 
          string jobName;
       
@@ -92,10 +92,11 @@ namespace homelessLocal
          string image4 = "";
 
 
+         homelessLocal.proxey.homelessProxey ws = null;
          try
          {
             homelyPublish.aHomeless ph = new homelyPublish.aHomeless();
-            homelessLocal.proxey.homelessProxey ws = new homelessLocal.proxey.homelessProxey();
+            ws = new homelessLocal.proxey.homelessProxey();
             ws.Url =  	"http://proxy-service.example/homelessProxey.asmx" ;
             
             clientIp = ws.getIp();
@@ -142,8 +143,8 @@ namespace homelessLocal
                      image1 = image1.Replace (  "d:\\web\\homely" , "http://www.listings-site.example" );
                      image1 = image1.Replace (  "\\" , "/" );
 
-                      client.DownloadFile(image1 , path + "\\" + fileNum1.ToString() + ".jpg"  );
-                     image1 =  path  +  "\\" + fileNum1.ToString() + ".jpg";
+                      client.DownloadFile(image1 , path + "\\" + fileNum1.ToString() + "_1.jpg"  );
+                     image1 =  path  +  "\\" + fileNum1.ToString() + "_1.jpg";
 
                   
                   }
@@ -158,8 +159,8 @@ namespace homelessLocal
                      image2 = image2.Replace (  "d:\\web\\homely" , "http://www.listings-site.example" );
                      image2 = image2.Replace (  "\\" , "/" );
 
-                     client.DownloadFile(  image2 , path + "\\" + fileNum2.ToString() + ".jpg"  );
-                     image2 =  path  +  "\\" + fileNum2.ToString() + ".jpg";
+                     client.DownloadFile(  image2 , path + "\\" + fileNum2.ToString() + "_2.jpg"  );
+                     image2 =  path  +  "\\" + fileNum2.ToString() + "_2.jpg";
 
                   }
                   
@@ -173,8 +174,8 @@ namespace homelessLocal
                      image3 = image3.Replace (  "d:\\web\\homely" , "http://www.listings-site.example" );
                      image3 = image3.Replace (  "\\" , "/" );
 
-                     client.DownloadFile( image3 , path + "\\" + fileNum3.ToString() + ".jpg"  );
-                     image3 =  path  +  "\\" + fileNum3.ToString() + ".jpg";
+                     client.DownloadFile( image3 , path + "\\" + fileNum3.ToString() + "_3.jpg"  );
+                     image3 =  path  +  "\\" + fileNum3.ToString() + "_3.jpg";
 
                   
                   }
@@ -189,8 +190,8 @@ namespace homelessLocal
                      image4 = image4.Replace (  "d:\\web\\homely" , "http://www.listings-site.example" );
                      image4 = image4.Replace (  "\\" , "/" );
                      
-                     client.DownloadFile( image4 , path + "\\" + fileNum4.ToString() + ".jpg"  );
-                     image4 =  path  +  "\\" + fileNum4.ToString() + ".jpg";
+                     client.DownloadFile( image4 , path + "\\" + fileNum4.ToString() + "_4.jpg"  );
+                     image4 =  path  +  "\\" + fileNum4.ToString() + "_4.jpg";
                      
                   
                   }
@@ -209,18 +210,21 @@ namespace homelessLocal
                   ph.UserName   = username;
                   ph.UserPass   = userpass;
 
+                  try
+                  {
                   result = ph.publishUpdate ( city , type ,   dateValue    , terms    , dirus    , contact    , details ,  included , exAddress    , exType    , exTerms    ,     exCityCode      , yeshuv    , street    , houseNum    , cityCode      , extra1      , extra2      , image1      ,              image2      ,              image3       , image4      , null );
                   
 
 
                   ws.setPublishLocal   (    clientIp     ,pirsumId      ,              result     ) ;
-
-                 
+                  }
+                  finally
+                  {
                  if (image1 != "")  System.IO.File.Delete ( image1 );
                  if (image2 != "")  System.IO.File.Delete ( image2 );
                  if (image3 != "")  System.IO.File.Delete ( image3 );
                  if (image4 != "")  System.IO.File.Delete ( image4 );
-                 
+                  }
 
 
                   break;
@@ -245,11 +249,16 @@ namespace homelessLocal
                  
             }
          }
-         catch
+         catch (Exception ex)
          {
-         
-
-
+            // a job that fails before it has a result reports its error as the result
+            try
+            {
+               if (pirsumId != "" && result == null) ws.setPublishLocal(clientIp, pirsumId, ex.Message);
+            }
+            catch
+            {
+            }
          }
 
          

@@ -94,12 +94,17 @@ namespace ImageRsz
 					// Width is fitted first and height scaled by the same ratio; 1000×1500 becomes
 					// 800×1200, then the next call gives 400×600.
 					newImg = ResizeBitmap((Bitmap) img, 800, (int) (800.0 / img.Width * img.Height));
-					return ResizeRecorsive(newImg);
+					Image resized = ResizeRecorsive(newImg);
+					// a step between the source and the result is released here
+					if (resized != newImg) newImg.Dispose();
+					return resized;
 				}
 				else
 				{
 					newImg = ResizeBitmap((Bitmap) img, (int) (600.0 / img.Height * img.Width), 600);
-					return ResizeRecorsive(newImg);
+					Image resized = ResizeRecorsive(newImg);
+					if (resized != newImg) newImg.Dispose();
+					return resized;
 				}
 			}
 			else
@@ -113,6 +118,7 @@ namespace ImageRsz
 			Bitmap newsize = new Bitmap(nWidth, nHeight);
 			Graphics tempGraphics = Graphics.FromImage(newsize);
 			tempGraphics.DrawImage(b, 0, 0, nWidth, nHeight);
+			tempGraphics.Dispose();
 			return newsize;
 		}
 	}

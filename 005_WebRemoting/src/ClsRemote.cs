@@ -23,6 +23,8 @@ namespace WebRemoting
        //转发IP
        public static string ForwardIp;
        public static string port;
+       //the folder that files move to and from the client in; the host may set another
+       public static string FileFolder = AppDomain.CurrentDomain.BaseDirectory;
       
 		public ClsRemote()
 		{
@@ -128,6 +130,10 @@ namespace WebRemoting
                errMsg = e.Message;
                return null;
            }
+           finally
+           {
+               if (cn != null) cn.Close();
+           }
        }
 
        public DataSet getUserCardData(string path,string dbName, string sql, int userId, out string errMsg)
@@ -161,6 +167,10 @@ namespace WebRemoting
 
                errMsg = e.Message;
                return null;
+           }
+           finally
+           {
+               if (cn != null) cn.Close();
            }
          
 
@@ -245,6 +255,15 @@ namespace WebRemoting
 
                         }
                        
+                        //other column types (currency, byte, long...) take the value converted to the column's type
+                        if (prm == null)
+                        {
+                            prm = new OleDbParameter(fldName, System.Data.OleDb.OleDbType.Variant);
+                            if ( fldHash[fldName].ToString() !="")
+                                prm.Value = Convert.ChangeType(fldHash[fldName], ds.Tables[0].Columns[i].DataType);
+                            else prm.Value = DBNull.Value ;
+                        }
+
                         //如果新建的参数类型不为空，则加入参数集合
                         if (prm != null)
                         {
@@ -271,6 +290,10 @@ namespace WebRemoting
 
                errMsg = e.Message;
                return false;
+           }
+           finally
+           {
+               if (cn != null) cn.Close();
            }
          
 
@@ -359,6 +382,15 @@ namespace WebRemoting
 
                         }
                        
+                        //other column types (currency, byte, long...) take the value converted to the column's type
+                        if (prm == null)
+                        {
+                            prm = new OleDbParameter(fldName, System.Data.OleDb.OleDbType.Variant);
+                            if ( fldHash[fldName].ToString() !="")
+                                prm.Value = Convert.ChangeType(fldHash[fldName], ds.Tables[0].Columns[i].DataType);
+                            else prm.Value = DBNull.Value ;
+                        }
+
                         //如果新建的参数类型不为空，则加入参数集合
                         if (prm != null)
                         {
@@ -399,6 +431,10 @@ namespace WebRemoting
                errMsg = e.Message;
                return false;
            }
+           finally
+           {
+               if (cn != null) cn.Close();
+           }
          
 
        }
@@ -430,6 +466,10 @@ namespace WebRemoting
                errMsg = e.Message;
                return false;
            }
+           finally
+           {
+               if (cn != null) cn.Close();
+           }
          
 
        }
@@ -458,7 +498,7 @@ namespace WebRemoting
            {
                if (i + 1 < dsAll.Tables[0].Rows.Count)
                    serial = Convert.ToInt32(dsAll.Tables[0].Rows[i + 1][serialFldName]);
-               else serial = Convert.ToInt32(dsAll.Tables[0].Rows[i][serialFldName]);
+               else serial = Convert.ToInt32(dsAll.Tables[0].Rows[dsAll.Tables[0].Rows.Count - 1][serialFldName]);
                return getUserCardData(path, dbName , "select * from " + tableName +" where "+serialFldName +"=" +serial.ToString(),userId,out errMsg);
            }
            else
@@ -467,6 +507,7 @@ namespace WebRemoting
                {
                    pageId = pageId + 1;
                    dsAll = getUserData(path,dbName, userDs[userId + "_sql"].ToString(), pageId, out pageCount1, out totalFound1, pageSize, userId, false, out errMsg);
+                   if (dsAll == null) { serial = -1; return null; }
                    serial = Convert.ToInt32(dsAll.Tables[0].Rows[0][serialFldName]);
 
                    return getUserCardData(path,dbName, "select * from " + tableName + " where " + serialFldName + "=" + dsAll.Tables[0].Rows[0][serialFldName], userId, out errMsg);
@@ -514,6 +555,7 @@ namespace WebRemoting
                {
                    pageId = pageId - 1;
                    dsAll = getUserData(path, dbName, userDs[userId + "_sql"].ToString(), pageId, out pageCount1, out totalFound1, pageSize, userId, false, out errMsg);
+                   if (dsAll == null) { serial = -1; return null; }
                    serial = Convert.ToInt32(dsAll.Tables[0].Rows[dsAll.Tables[0].Rows.Count-1][serialFldName]);
 
                    return getUserCardData(path, dbName, "select * from " + tableName + " where " + serialFldName + "=" + dsAll.Tables[0].Rows[dsAll.Tables[0].Rows.Count - 1][serialFldName], userId, out errMsg);
@@ -559,6 +601,10 @@ namespace WebRemoting
                errMsg = e.Message;
                return null;
            }
+           finally
+           {
+               if (cn != null) cn.Close();
+           }
           
        }
 
@@ -599,12 +645,16 @@ namespace WebRemoting
                   if (img.Width > 800)
                   { 
                        myImage =ResizeBitmap((System.Drawing.Bitmap)img, 800, (int)(((double)800 / (double)img.Width) * img.Height));
-                       return ResizeRecorsive(myImage) ;  
+                       System.Drawing.Image resized = ResizeRecorsive(myImage);
+                       if (resized != myImage) myImage.Dispose();
+                       return resized;
                   }
                   else
                   {
                        myImage = ResizeBitmap((System.Drawing.Bitmap)img, (int)(((double)600 / (double)img.Height) * img.Width), 600);
-                       return ResizeRecorsive(myImage) ;  
+                       System.Drawing.Image resized = ResizeRecorsive(myImage);
+                       if (resized != myImage) myImage.Dispose();
+                       return resized;
                   }
             }  
        }
@@ -614,6 +664,7 @@ namespace WebRemoting
            System.Drawing.Bitmap result = new System.Drawing.Bitmap(nWidth, nHeight);
            System.Drawing.Graphics g = System.Drawing.Graphics.FromImage((System.Drawing.Image)result);
            g.DrawImage(b, 0, 0, nWidth, nHeight);
+           g.Dispose();
            return result;
        }
 
@@ -623,6 +674,7 @@ namespace WebRemoting
             errMsg = "";
             try
             {
+                fName = InFileFolder(fName);
                 if (isPic) picResize(fName);
                 FileStream fs = new FileStream(fName, System.IO.FileMode.Open,System.IO.FileAccess.Read);
 
@@ -646,7 +698,7 @@ namespace WebRemoting
             errMsg = "";
             try
             {
-                   FileStream fs = new FileStream(fName,System.IO.FileMode.CreateNew,System.IO.FileAccess.Write);
+                   FileStream fs = new FileStream(InFileFolder(fName),System.IO.FileMode.CreateNew,System.IO.FileAccess.Write);
                    fs.Write(f,0,Convert.ToInt32(f.Length));
                    fs.Close();
             }
@@ -659,6 +711,18 @@ namespace WebRemoting
       }
 
       
+      /// <summary>
+      /// The full path of a file the client names, refused unless it lies inside FileFolder.
+      /// </summary>
+      private static string InFileFolder(string fName)
+      {
+           string folder = Path.GetFullPath(FileFolder).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+           string full = Path.GetFullPath(Path.Combine(folder, fName.Replace('\\', '/')));
+           if (!full.StartsWith(folder, StringComparison.OrdinalIgnoreCase))
+               throw new UnauthorizedAccessException("Access to the path '" + fName + "' is denied.");
+           return full;
+      }
+
       #region 公用方法
        /// <summary>
        /// 返回加密后的服务器端密钥

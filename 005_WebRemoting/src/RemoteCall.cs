@@ -41,6 +41,7 @@ namespace WebRemoting
         public DataSet OpenCard(string sql, int userId, out string errMsg)
         {
             errMsg = "";
+            mFlds.Clear();
             try
             {
                 ClsRemote remote = (ClsRemote)Activator.GetObject(typeof(ClsRemote), "tcp://" + mIp + ":80/webTest");

@@ -15,7 +15,7 @@ namespace System.Data.OleDb
         public OleDbException(string message) : base(message) { }
     }
 
-    public enum OleDbType { Integer, Double, Decimal, WChar, VarChar, Boolean, Date }
+    public enum OleDbType { Integer, Double, Decimal, WChar, VarChar, Boolean, Date, Variant }
 
     public class OleDbConnection
     {
@@ -34,6 +34,11 @@ namespace System.Data.OleDb
                 throw new OleDbException("Could not find file '" + file + "'.");
             sqlite = new SqliteConnection("Data Source=" + file + ";Version=3");
             sqlite.Open();
+        }
+
+        public void Close()
+        {
+            if (sqlite != null) sqlite.Close();
         }
     }
 
