@@ -68,14 +68,14 @@ namespace WebRemoting
                     "Password=;Jet OLEDB:Engine Type=4;"+
                   "Jet OLEDB:Global Bulk Transactions=1;Provider=\"Microsoft.Jet.OLEDB.4.0\";Jet OLEDB:System database=;Jet OLEDB:SFP=False;Extended Properties=\";pwd=" + ReturnSecretDataCode(getServerKey(path)) + "\";Mode=Share Deny None;Jet OLEDB:New Database Password=;" +
                   "Jet OLEDB:Create System Database=False;Jet OLEDB:Don't Copy Locale on Compact=False;Jet OLEDB:Compact Without Replica Repair=False;User ID=Admin;Jet OLEDB:Encrypt Database=False";
-               Boolean fsj = false;
+               Boolean sqlChanged = false;
                if (userDs[userId + "_sql"] == null) userDs[userId + "_sql"] = "";
                if (userDs[userId + "_sql"].ToString() != sql)
                { 
-                   fsj = true;
+                   sqlChanged = true;
                }
 
-               if((userDs[userId]==null)||fsj||refresh) 
+               if((userDs[userId]==null)||sqlChanged||refresh) 
                {
                    //access数据库连接创建
                    cn = new OleDbConnection();
@@ -482,10 +482,9 @@ namespace WebRemoting
            int totalFound1;
            int pageCount1;
            
-           object  pc = userDs[userId.ToString() + "_pageId"];
            int pageSize = Convert.ToInt16(userDs[userId.ToString() + "_pageSize"]);
            pageCount1 = Convert.ToInt16(userDs[userId.ToString() + "_pageCount"]);
-           pageId = Convert.ToInt16(pc);
+           pageId = Convert.ToInt16(userDs[userId.ToString() + "_pageId"]);
            int i=pageId*pageSize;
            for (; (i < pageId * pageSize + pageSize) && (i < dsAll.Tables[0].Rows.Count); i++)
            {
@@ -532,10 +531,9 @@ namespace WebRemoting
            int totalFound1;
            int pageCount1;
 
-           object pc = userDs[userId.ToString() + "_pageId"];
            int pageSize = Convert.ToInt16(userDs[userId.ToString() + "_pageSize"]);
            pageCount1 = Convert.ToInt16(userDs[userId.ToString() + "_pageCount"]);
-           pageId = Convert.ToInt16(pc);
+           pageId = Convert.ToInt16(userDs[userId.ToString() + "_pageId"]);
            int i = pageId * pageSize; 
            for (; (i < pageId * pageSize + pageSize) && (i < dsAll.Tables[0].Rows.Count); i++)
            {
@@ -644,14 +642,14 @@ namespace WebRemoting
             {
                   if (img.Width > 800)
                   { 
-                       myImage =ResizeBitmap((System.Drawing.Bitmap)img, 800, (int)(((double)800 / (double)img.Width) * img.Height));
+                       myImage =ResizeBitmap((System.Drawing.Bitmap)img, 800, (int)(800.0 / img.Width * img.Height));
                        System.Drawing.Image resized = ResizeRecorsive(myImage);
                        if (resized != myImage) myImage.Dispose();
                        return resized;
                   }
                   else
                   {
-                       myImage = ResizeBitmap((System.Drawing.Bitmap)img, (int)(((double)600 / (double)img.Height) * img.Width), 600);
+                       myImage = ResizeBitmap((System.Drawing.Bitmap)img, (int)(600.0 / img.Height * img.Width), 600);
                        System.Drawing.Image resized = ResizeRecorsive(myImage);
                        if (resized != myImage) myImage.Dispose();
                        return resized;
@@ -662,7 +660,7 @@ namespace WebRemoting
        private System.Drawing.Bitmap ResizeBitmap(System.Drawing.Bitmap b, int nWidth, int nHeight)
        {
            System.Drawing.Bitmap result = new System.Drawing.Bitmap(nWidth, nHeight);
-           System.Drawing.Graphics g = System.Drawing.Graphics.FromImage((System.Drawing.Image)result);
+           System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(result);
            g.DrawImage(b, 0, 0, nWidth, nHeight);
            g.Dispose();
            return result;
@@ -699,7 +697,7 @@ namespace WebRemoting
             try
             {
                    FileStream fs = new FileStream(InFileFolder(fName),System.IO.FileMode.CreateNew,System.IO.FileAccess.Write);
-                   fs.Write(f,0,Convert.ToInt32(f.Length));
+                   fs.Write(f,0,f.Length);
                    fs.Close();
             }
             catch(Exception e)
