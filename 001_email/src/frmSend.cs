@@ -74,7 +74,7 @@ namespace email
             this.Name = "frmSend";
             this.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
             this.Text = "שולח אימייל";
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.frmSend_Load);
 
         }
         #endregion
@@ -98,7 +98,7 @@ namespace email
         #region     send email procedures
 
 
-        private void Form1_Load (object sender, System.EventArgs e)
+        private void frmSend_Load (object sender, System.EventArgs e)
         {
 
             Application.DoEvents ();
@@ -146,7 +146,7 @@ namespace email
         /// </summary>
         private int cdoBasic = 1;
         private int cdoSendUsingPort = 2;
-        private void sendEmail (int e)
+        private void sendEmail (int i)
         {
             try{
                 System.Web.Mail.MailMessage myMail = new System.Web.Mail.MailMessage ();
@@ -154,9 +154,9 @@ namespace email
                 myMail.To = "";
                 myMail.Cc = "";
                 // All recipients go in Bcc; To and Cc stay empty.
-                myMail.Bcc = ds.Tables ["email"].Rows [e] ["bbc"].ToString ();
-                myMail.Subject = ds.Tables ["email"].Rows [e] ["subject"].ToString ();
-                myMail.Body = ds.Tables ["email"].Rows [e] ["body"].ToString ();
+                myMail.Bcc = ds.Tables ["email"].Rows [i] ["bbc"].ToString ();
+                myMail.Subject = ds.Tables ["email"].Rows [i] ["subject"].ToString ();
+                myMail.Body = ds.Tables ["email"].Rows [i] ["body"].ToString ();
 
                 // Login fields are added only when a user name is set. Otherwise the message goes
                 // through SmtpServer without authentication, on the default port.
@@ -173,15 +173,15 @@ namespace email
                 // SmtpServer is static, so it is set again for every message before Send.
                 System.Web.Mail.SmtpMail.SmtpServer = ds.Tables ["account"].Rows [0] ["smtpAddress"].ToString ();
                 // The attach column holds a file path; an empty value means no attachment.
-                if (ds.Tables ["email"].Rows [e] ["attach"].ToString () .Length >0)
-                    myMail.Attachments.Add(new System.Web.Mail.MailAttachment(ds.Tables ["email"].Rows [e] ["attach"].ToString (),System.Web.Mail.MailEncoding.Base64));
+                if (ds.Tables ["email"].Rows [i] ["attach"].ToString () .Length >0)
+                    myMail.Attachments.Add(new System.Web.Mail.MailAttachment(ds.Tables ["email"].Rows [i] ["attach"].ToString (),System.Web.Mail.MailEncoding.Base64));
 
                 System.Web.Mail.SmtpMail.Send (myMail);
 
                 // Runs only after Send returns, so a failed send leaves the message unsent and the
                 // next "all" run picks it up again.
                 OleDbCommand c = new OleDbCommand ("update email set emailStatus='נשלח' where serial=?", cn);
-                c.Parameters.AddWithValue ("serial", ds.Tables ["email"].Rows [e] ["serial"]);
+                c.Parameters.AddWithValue ("serial", ds.Tables ["email"].Rows [i] ["serial"]);
                 c.ExecuteNonQuery ();
 
             }
@@ -189,7 +189,7 @@ namespace email
             {
                 // Errors, including a missing account row, are shown with the subject as caption,
                 // and the loop goes on to the next message.
-                MessageBox.Show (exc.Message.ToString (), ds.Tables ["email"].Rows [e] ["subject"].ToString ());
+                MessageBox.Show (exc.Message, ds.Tables ["email"].Rows [i] ["subject"].ToString ());
             }
         }
 
